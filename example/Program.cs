@@ -16,7 +16,7 @@ for (int frame = 1; frame <= seconds * 60; frame++)
 		System.Console.WriteLine($"{frame / 60,4} s  {menu.levelNoText.text}  score {menu.score}  hi-score {menu.hiScoreText.text}  health {Ship.instance.energy:F0}  shield {Ship.instance.shield:F0}  enemies {Object.FindObjectsOfType<EnemyShip>().Length}");
 	if (menu.gameOverMenu.activeSelf || menu.congratsMenu.activeSelf)
 	{
-		System.Console.WriteLine(menu.gameOverMenu.activeSelf ? "Game over" : "Congratulations: every level is won");
+		System.Console.WriteLine((menu.gameOverMenu.activeSelf ? "Game over" : "Congratulations: every level is won") + $"  score {menu.score}  hi-score {menu.hiScoreText.text}");
 		return;
 	}
 }

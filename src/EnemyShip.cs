@@ -47,7 +47,7 @@ public class EnemyShip : ShipBase
 		//Expand to full size
 		enemyMesh.transform.localScale = HelperFuncs.smoothCloseVector3Out(new Vector3(10,10,10) , new Vector3(1,1,1) , enemyMesh.transform.localScale , 0.01f);
 
-		if(state == enemyStates.rotate)
+		if(state == enemyStates.wait)
 		{
 			transform.Translate(Vector3.forward * Time.deltaTime * speed);
 

@@ -40,7 +40,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(buttonSoundPrefab) as GameObject;
+        GameObject go = Instantiate(menuSoundPrefab) as GameObject;
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
     }
