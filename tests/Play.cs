@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -5,10 +6,15 @@ using UnityEngine;
 // Loads the game scene from example/ and runs it frame by frame, 60 frames a game second.
 static class Play
 {
-	public static void load(int seed = 1)
+	// Without waves, LevelSelect is gone and no enemy comes.
+	public static void load(bool waves = true)
 	{
-		Random.InitState(seed);
+		Random.InitState(1);
+		GameMenu.holovitMode = false;
+		Sounds.active = true;
 		Scene.load();
+		if (!waves)
+			Object.Destroy(LevelSelect.instance);
 	}
 
 	public static void seconds(float s)
@@ -18,4 +24,16 @@ static class Play
 	}
 
 	public static EnemyShip[] enemies => Object.FindObjectsOfType<EnemyShip>();
+
+	public static int count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+
+	// A still bullet of the game's own prefab, put where it hits.
+	public static Bullet shoot(GameObject prefab, Vector3 at, float power)
+	{
+		Bullet b = Object.Instantiate(prefab).GetComponent<Bullet>();
+		b.transform.position = at;
+		b.speed = 0;
+		b.power = power;
+		return b;
+	}
 }
