@@ -137,7 +137,7 @@ public class WeaponLazer:WeaponBase
 	{
 		if(fireRateTimer > fireRate)
 		{
-			GameObject newbullet = (GameObject)GameObject.Instantiate(AllPrefabs.enemyLazerBullet);
+			GameObject newbullet = GameObject.Instantiate(AllPrefabs.enemyLazerBullet);
 
 			Bullet bscript = newbullet.GetComponent<Bullet>();
 
@@ -181,7 +181,7 @@ public class WeaponBeam:WeaponBase
 	{
 		if(fireRateTimer > fireRate)
 		{
-			GameObject newbullet = (GameObject)GameObject.Instantiate(AllPrefabs.enemyBeamer);
+			GameObject newbullet = GameObject.Instantiate(AllPrefabs.enemyBeamer);
 
 			Beamer bscript = newbullet.GetComponent<Beamer>();
 
@@ -223,7 +223,7 @@ public class WeaponBeamGreen:WeaponBase
 	{
 		if(fireRateTimer > fireRate)
 		{
-			GameObject newbullet = (GameObject)GameObject.Instantiate(AllPrefabs.enemyBeamerGreen);
+			GameObject newbullet = GameObject.Instantiate(AllPrefabs.enemyBeamerGreen);
 
 			Beamer bscript = newbullet.GetComponent<Beamer>();
 

@@ -39,7 +39,7 @@ public class Explosions : MonoBehaviour
 
 	void show(GameObject _prefab , Vector3 _pos)
 	{
-		GameObject go = Instantiate(_prefab) as GameObject;
+		GameObject go = Instantiate(_prefab);
 		go.transform.position = _pos;
 		Destroy(go , 2f);
 	}

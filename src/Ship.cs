@@ -147,13 +147,13 @@ public class Ship : MonoBehaviour
     {
         if (fireRateTimer > fireRate)
         {
-            GameObject newBulletGo = Instantiate(bulletPrefab) as GameObject;
+            GameObject newBulletGo = Instantiate(bulletPrefab);
             Bullet newBullet = newBulletGo.GetComponent<Bullet>();
             newBullet.transform.position = leftGun.transform.position;
             newBullet.transform.rotation = leftGun.transform.rotation;
             newBullet.speed = 150f;
 
-            newBulletGo = Instantiate(bulletPrefab) as GameObject;
+            newBulletGo = Instantiate(bulletPrefab);
             newBullet = newBulletGo.GetComponent<Bullet>();
             newBullet.transform.position = rightGun.transform.position;
             newBullet.transform.rotation = rightGun.transform.rotation;

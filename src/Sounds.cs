@@ -32,7 +32,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(buttonSoundPrefab) as GameObject;
+        GameObject go = Instantiate(buttonSoundPrefab);
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
     }
@@ -40,7 +40,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(menuSoundPrefab) as GameObject;
+        GameObject go = Instantiate(menuSoundPrefab);
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
     }
@@ -49,7 +49,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(lazerSoundPrefab) as GameObject;
+        GameObject go = Instantiate(lazerSoundPrefab);
         go.GetComponent<AudioSource>().volume = _volume;
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
@@ -59,7 +59,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(explosionSoundPrefab) as GameObject;
+        GameObject go = Instantiate(explosionSoundPrefab);
         go.GetComponent<AudioSource>().volume = _volume;
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
@@ -69,7 +69,7 @@ public class Sounds : MonoBehaviour
     {
         if (!active)
             return;
-        GameObject go = Instantiate(hitSoundPrefab) as GameObject;
+        GameObject go = Instantiate(hitSoundPrefab);
         go.GetComponent<AudioSource>().volume = _volume;
         go.GetComponent<AudioSource>().Play();
         Destroy(go, 1f);
