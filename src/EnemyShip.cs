@@ -100,9 +100,7 @@ public class EnemyShip : ShipBase
 
 	void OnTriggerEnter(Collider other)
 	{
-		Ship tmpship = other.gameObject.GetComponent<Ship>();
-
-		if(tmpship)
+		if(other.gameObject.GetComponent<Ship>())
 		{
 		}
 		else if(other.gameObject.GetComponent<Bullet>())
