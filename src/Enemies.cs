@@ -23,20 +23,20 @@ public class Enemies : MonoBehaviour {
 
 	public EnemyNode getFreeNode()
 	{
-		List<int> tmpWave = new List<int>();
+		List<int> unordered = new List<int>();
 		List<int> ordered = new List<int>();
 
 		for(int i = 0;i < nodes.Length;i++)
 		{
-			tmpWave.Add(i);
+			unordered.Add(i);
 		}
 
 		for(int i = 0;i < nodes.Length;i++)
 		{
-			int ran = Random.Range(0 , tmpWave.Count);
+			int ran = Random.Range(0 , unordered.Count);
 
-			ordered.Add(tmpWave[ran]);
-			tmpWave.RemoveAt(ran);
+			ordered.Add(unordered[ran]);
+			unordered.RemoveAt(ran);
 		}
 			
 		for(int i = 0;i < ordered.Count;i ++)
